@@ -656,6 +656,8 @@ namespace welmeZo
             // 
             // menuStrip1
             // 
+            this.mnuSecret.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt)
+            | System.Windows.Forms.Keys.D1)));
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuFile,
             this.mnuOpt,
@@ -803,8 +805,6 @@ namespace welmeZo
             // mnuSecret
             // 
             this.mnuSecret.Name = "mnuSecret";
-            this.mnuSecret.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt)
-            | System.Windows.Forms.Keys.D1)));
             this.mnuSecret.Size = new System.Drawing.Size(49, 20);
             this.mnuSecret.Text = "secret";
             this.mnuSecret.Visible = false;

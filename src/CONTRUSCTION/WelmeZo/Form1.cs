@@ -1408,7 +1408,7 @@ namespace welmeZo
             RoomLen_Change(100);
             BuyLen_Change(0);
             money.Create((Int32)2000);
-            BlackMarket.Transfer.TalnezaTimeBack = 0;
+            BlackMarket.Transfer.MoosdauTimeBack = 0;
             Place_Changed(btn11, new EventArgs());
         }
 
@@ -1840,7 +1840,7 @@ namespace welmeZo
 
                 for (Int32 i = 1; i <= tmp; i++)
                 {
-                    Int32 v2 = BlackMarket.Transfer.TalnezaTimeBack + i;
+                    Int32 v2 = BlackMarket.Transfer.MoosdauTimeBack + i;
                     BlackMarket.MDec temp = new BlackMarket.MDec(v2 / 50 + 1);
 
                     temp.Multi(500000);
@@ -1862,7 +1862,7 @@ namespace welmeZo
                 money.Subtract(money_);
                 txtCash.Text = money.ToString();
 
-                BlackMarket.Transfer.TalnezaTimeBack += tmp;
+                BlackMarket.Transfer.MoosdauTimeBack += tmp;
             }
         }
 
@@ -1920,7 +1920,7 @@ namespace welmeZo
             dr[3] = txtHealthy.Text;
             dr[4] = txtRepute.Text;
             dr[5] = BlackMarket.RoomLen.ToString();
-            dr[6] = BlackMarket.Transfer.TalnezaTimeBack.ToString();
+            dr[6] = BlackMarket.Transfer.MoosdauTimeBack.ToString();
             dr.EndEdit();
             dt.Rows.Add(dr);
 
@@ -1959,7 +1959,7 @@ namespace welmeZo
                 txtHealthy.Text = dt.Rows[0][3].ToString().Trim();
                 txtRepute.Text = dt.Rows[0][4].ToString().Trim();
                 RoomLen_Change(Convert.ToInt32(dt.Rows[0][5]));
-                BlackMarket.Transfer.TalnezaTimeBack = Convert.ToInt32(dt.Rows[0][6]);
+                BlackMarket.Transfer.MoosdauTimeBack = Convert.ToInt32(dt.Rows[0][6]);
                 txtCash.Text = money.ToString();
             }
         }

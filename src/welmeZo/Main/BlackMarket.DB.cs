@@ -1,7 +1,7 @@
 using System;
 
 using System.Data;
-using DataAccess.Database;
+using static DataAccess.Database;
 partial class BlackMarket
 {
     public class DB
