@@ -16,7 +16,7 @@ partial class BlackMarket
                 "],[" + Record.RoomLen +
                 "],[" + Record.MoosdauBack +
                 "] FROM " + Record.TableName +
-                " WHERE " + Record.Index + "='" + index.ToString() + "'";
+                " WHERE [" + Record.Index + "]='" + index.ToString() + "'";
             DataTable dt;
             if (!Access.ExecSql(hlConnStr, sSql, out  dt, out errMessage))
                 return null;
@@ -33,7 +33,7 @@ partial class BlackMarket
                 "',[" + Record.Repute + "]='" + dt.Rows[0][4].ToString().Trim().Replace("'", "''") +
                 "',[" + Record.RoomLen + "]='" + dt.Rows[0][5].ToString().Trim().Replace("'", "''") +
                 "',[" + Record.MoosdauBack + "]='" + dt.Rows[0][6].ToString().Trim().Replace("'", "''") +
-                "' WHERE " + Record.Index + "='" + index.ToString() + "'";
+                "' WHERE [" + Record.Index + "]='" + index.ToString() + "'";
             if (!Access.ExecSql(hlConnStr, sSql, out errMessage))
                 return false;
             return true;

@@ -6,11 +6,11 @@ partial class BlackMarket
 {
     public static string HeroList_FileName
     {
-        get { return Application.StartupPath+"\\hl"; }
+        get { return Path.Combine(Application.StartupPath, "hl"); }
     }
     public static string hlConnStr
     {
-        get { return "provider=microsoft.jet.oledb.4.0;data source='" + Application.StartupPath + "\\hl'"; }
+        get { return "provider=microsoft.jet.oledb.4.0;data source='" + Path.Combine(Application.StartupPath, "hl") + "'"; }
     }
     public static bool CheckHeroList(string userName,MDec money)
     {
