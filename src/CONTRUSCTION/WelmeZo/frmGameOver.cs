@@ -30,6 +30,7 @@ namespace welmeZo
             this.Controls.Add(txtInfo);
             this.Controls.Add(btnOK);
             this.AcceptButton = btnOK;
+            this.ActiveControl = btnOK;
             this.Text = "游戏结束";
             this.ClientSize = new Size(440, 235);
             this.ShowIcon = false;
