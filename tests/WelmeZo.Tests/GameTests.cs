@@ -32,10 +32,7 @@ public class GameTests
     {
         GameUi.Play(ui =>
         {
-            ui.TravelQuietly("btn33", "btn11");
-            int day = ui.Day;
-            long loan = ui.Loan;
-            ui.TravelQuietly("btn33", "btn11");
+            (int day, long loan) = ui.TravelQuietly("btn33", "btn11");
             Assert.Equal(day + 1, ui.Day);
             Assert.Equal(loan + loan / 10, ui.Loan);
             Assert.Equal(6, ui.Market.Rows.Count);
@@ -81,7 +78,7 @@ public class GameTests
             Assert.Equal("未成年少女", ui.Market.Rows[0].Cells[0].Value);
             int repute = int.Parse(ui.Text("txtRepute"));
             ui.Buy(0, 2);
-            ui.Room.CurrentCell = ui.Room.Rows[0].Cells[0];
+            ui.Room.CurrentCell = ui.Room.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "未成年少女").Cells[0];
             ui.Reply(2);
             ui.Click("btnSell");
             Assert.Equal("因为你拐卖人口危害社会,你的名声下降了14", ui.Messages.Last());

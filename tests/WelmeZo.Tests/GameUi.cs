@@ -32,7 +32,7 @@ sealed class GameUi : IDisposable
         {
             try
             {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "shipped", "hl"), BlackMarket.HeroList_FileName, true);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hl"), BlackMarket.HeroList_FileName, true);
                 BlackMarket.RoomLen = 100;
                 BlackMarket.BuyLen = 0;
                 BlackMarket.Transfer.MoosdauTimeBack = 0;
@@ -158,8 +158,11 @@ sealed class GameUi : IDisposable
         return Convert.ToInt32(Market.Rows[row].Cells[1].Value);
     }
 
-    /// <summary>Goes to a place until a day passes with no event, so the day's rules alone show.</summary>
-    public void TravelQuietly(params string[] places)
+    /// <summary>
+    /// Goes to a place until a day passes with no event, so the day's rules alone show;
+    /// returns the day and loan before that quiet day.
+    /// </summary>
+    public (int Day, long Loan) TravelQuietly(params string[] places)
     {
         for (int i = 0; ; i++)
         {
@@ -167,9 +170,10 @@ sealed class GameUi : IDisposable
             if (!place.Enabled)
                 continue;
             int before = Messages.Count;
+            (int Day, long Loan) state = (Day, Loan);
             place.PerformClick();
             if (Messages.Count == before)
-                return;
+                return state;
         }
     }
 

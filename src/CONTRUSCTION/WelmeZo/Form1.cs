@@ -1868,7 +1868,7 @@ namespace welmeZo
 
         private void mnuHelp_Help_Click(object sender, EventArgs e)
         {
-            String fileName = Application.StartupPath + "\\WELMEZO.CHM";
+            String fileName = System.IO.Path.Combine(Application.StartupPath, "WELMEZO.CHM");
             if (!System.IO.File.Exists(fileName))
             {
                 ShowInfo("帮助文件丢失! 请重新向作者索要完整版本.");
