@@ -140,9 +140,16 @@ public class GameTests
             Assert.Equal(loan - 2000, ui.Loan);
 
             ui.Secret();
-            ui.Then(f => { Assert.Equal(loan - 2000, (int)f.Controls.OfType<NumericUpDown>().Single().Value); GameUi.Ok(f); });
+            ui.Then(f =>
+            {
+                NumericUpDown amount = f.Controls.OfType<NumericUpDown>().Single();
+                Assert.Equal(loan - 2000, (int)amount.Value);
+                amount.Value = loan;
+                GameUi.Ok(f);
+            });
             ui.Click("btnBank");
             Assert.Equal(0, ui.Loan);
+            Assert.Equal(100000000 - loan, ui.Cash);
 
             ui.Reply(10001);
             ui.Click("btnBank");

@@ -104,6 +104,12 @@ public class SaveLoadTests
             Assert.Equal("10", grid.Rows[9].Cells[0].Value.ToString());
             Assert.Equal("0", grid.Rows[9].Cells[2].Value);
             Assert.Empty(ui.Messages);
+
+            string shown = null;
+            File.Delete(BlackMarket.HeroList_FileName);
+            ui.Then(f => shown = f.Controls.OfType<Label>().Single().Text);
+            ui.Menu("mnuFile_List");
+            Assert.Equal("Unable to open the database file", shown);
         });
     }
 

@@ -241,9 +241,10 @@ namespace welmeZo
                     return;
                 }
 
-                Loan.Subtract(BlackMarket.Transfer.tempInt);
-                if (Loan.Compare(0) == BlackMarket.MDec.enmMDecCompareResult.Less)
+                if (Loan.Compare(BlackMarket.Transfer.tempInt) == BlackMarket.MDec.enmMDecCompareResult.Less)
                     Loan.Create(0);
+                else
+                    Loan.Subtract(BlackMarket.Transfer.tempInt);
                 money.Subtract(BlackMarket.Transfer.tempInt);
                 txtCash.Text = money.ToString();
                 txtLoan.Text = Loan.ToString();
