@@ -140,10 +140,15 @@ namespace DataAccess
                 sId="-1";
             else
             {
-                sId = dt.Rows[dt.Rows.Count - 1][0].ToString().Trim();
-                sId = sId.Remove(0, preFix.Length);
-                if (!StringTool.IsInt(sId))
-                    return "Err: Prefix is not valid. After prefix is not a numerical value.";
+                sId = "-1";
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    string sNum = dt.Rows[i][0].ToString().Trim().Remove(0, preFix.Length);
+                    if (!StringTool.IsInt(sNum))
+                        return "Err: Prefix is not valid. After prefix is not a numerical value.";
+                    if (Convert.ToInt32(sNum) > Convert.ToInt32(sId))
+                        sId = sNum;
+                }
             }
             sSuffix = "";
             for (int i = 0; i < len; i++)
