@@ -10,6 +10,8 @@ public class MDecTests
         Assert.Equal(12, d.BillionPart);
         Assert.Equal(3456, d.MillionPart);
         Assert.Equal(7890, d.ThousandPart);
+        d.Create(5);
+        Assert.Equal("5", d.ToString());
         Assert.Equal(10000, new BlackMarket.MDec("1000000000000").BillionPart);
         Assert.Equal(0, new BlackMarket.MDec("").ThousandPart);
         Assert.Throws<Exception>(() => new BlackMarket.MDec("12a"));

@@ -21,6 +21,8 @@ public class SaveLoadTests
             ui.Click("btnAuthor");
             ui.Control<TextBox>("txtHealthy").Text = "80";
             ui.Control<TextBox>("txtRepute").Text = "70";
+            ui.Buy(0, 3);
+            object[] goods = { ui.Room.Rows[0].Cells[0].Value, ui.Room.Rows[0].Cells[1].Value.ToString(), "3" };
             string cash = ui.Text("txtCash"), loan = ui.Text("txtLoan");
             ui.Menu("mnuSave2");
 
@@ -30,6 +32,7 @@ public class SaveLoadTests
             ui.Click("btnBank");
             ui.Then(GameUi.Ok);
             ui.Click("btnAgency");
+            ui.Buy(1, 4);
             ui.Control<TextBox>("txtHealthy").Text = "100";
             ui.Control<TextBox>("txtRepute").Text = "100";
             BlackMarket.Transfer.MoosdauTimeBack = 0;
@@ -42,6 +45,8 @@ public class SaveLoadTests
             Assert.Equal("70", ui.Text("txtRepute"));
             Assert.Equal(110, BlackMarket.RoomLen);
             Assert.Equal(1, BlackMarket.Transfer.MoosdauTimeBack);
+            Assert.Equal(goods, ui.Room.Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()));
+            Assert.Equal("您的房间(3/110)", ui.Text("grpRoom"));
             ui.AssertAllAnswered();
         });
     }

@@ -58,6 +58,8 @@ namespace welmeZo
             if (txtUserName.Text.Trim() != "" &&
                   txtUserName.Text.Length > 1)
                 btnStartGame.Enabled = true;
+            else
+                btnStartGame.Enabled = false;
         }
 
         private void btnStartGame_Click(object sender, EventArgs e)
@@ -529,14 +531,14 @@ namespace welmeZo
                 banker = true;
 
             index = -1;
-            rd = new Random();
+            rd = new Random(rd.Next());
             index = rd.Next(0, 6);
 
             if (index == 1)
                 _out = true;
 
             index = -1;
-            rd = new Random();
+            rd = new Random(rd.Next());
             index = rd.Next(0, 6);
 
             if (index == 1)
@@ -1912,6 +1914,14 @@ namespace welmeZo
             dt.Columns.Add(dc);
             dc = new DataColumn();
             dt.Columns.Add(dc);
+            dc = new DataColumn();
+            dt.Columns.Add(dc);
+
+            String room = "";
+            for (int i = 0; i < dgvRoom.Rows.Count; i++)
+                room += dgvRoom.Rows[i].Cells[0].Value.ToString().Trim() + "|" +
+                        dgvRoom.Rows[i].Cells[1].Value.ToString().Trim() + "|" +
+                        dgvRoom.Rows[i].Cells[2].Value.ToString().Trim() + ";";
 
             DataRow dr = dt.NewRow();
             dr.BeginEdit();
@@ -1922,6 +1932,7 @@ namespace welmeZo
             dr[4] = txtRepute.Text;
             dr[5] = BlackMarket.RoomLen.ToString();
             dr[6] = BlackMarket.Transfer.MoosdauTimeBack.ToString();
+            dr[7] = room;
             dr.EndEdit();
             dt.Rows.Add(dr);
 
@@ -1961,6 +1972,13 @@ namespace welmeZo
                 txtRepute.Text = dt.Rows[0][4].ToString().Trim();
                 RoomLen_Change(Convert.ToInt32(dt.Rows[0][5]));
                 BlackMarket.Transfer.MoosdauTimeBack = Convert.ToInt32(dt.Rows[0][6]);
+                dgvRoom.DataSource = null;
+                BuyLen_Change(0);
+                foreach (String goods in dt.Rows[0][7].ToString().Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    String[] part = goods.Split('|');
+                    BuyProduct(part[0], new BlackMarket.MDec(part[1]).TryParseInt(), Convert.ToInt32(part[2]));
+                }
                 txtCash.Text = money.ToString();
             }
         }

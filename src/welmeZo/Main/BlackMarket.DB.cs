@@ -15,6 +15,7 @@ partial class BlackMarket
                 "],[" + Record.Repute +
                 "],[" + Record.RoomLen +
                 "],[" + Record.MoosdauBack +
+                "],[" + Record.Room +
                 "] FROM " + Record.TableName +
                 " WHERE [" + Record.Index + "]='" + index.ToString() + "'";
             DataTable dt;
@@ -33,6 +34,7 @@ partial class BlackMarket
                 "',[" + Record.Repute + "]='" + dt.Rows[0][4].ToString().Trim().Replace("'", "''") +
                 "',[" + Record.RoomLen + "]='" + dt.Rows[0][5].ToString().Trim().Replace("'", "''") +
                 "',[" + Record.MoosdauBack + "]='" + dt.Rows[0][6].ToString().Trim().Replace("'", "''") +
+                "',[" + Record.Room + "]='" + dt.Rows[0][7].ToString().Trim().Replace("'", "''") +
                 "' WHERE [" + Record.Index + "]='" + index.ToString() + "'";
             if (!Access.ExecSql(hlConnStr, sSql, out errMessage))
                 return false;
@@ -76,6 +78,10 @@ partial class BlackMarket
             public static string MoosdauBack
             {
                 get { return "moosdauBack"; }
+            }
+            public static string Room
+            {
+                get { return "room"; }
             }
         }
 

@@ -31,8 +31,8 @@ partial class BlackMarket
                 else if (value < 0)
                 {
                     value *= -1;
-                    BillionPart -= value / 10000 + 1;
-                    MillionPart = (value / 10000 + 1) * 10000 - value;
+                    BillionPart -= (value + 9999) / 10000;
+                    MillionPart = (value + 9999) / 10000 * 10000 - value;
                 }
                 else
                     _millionPart = value;
@@ -52,8 +52,8 @@ partial class BlackMarket
                 else if (value < 0)
                 {
                     value *= -1;
-                    MillionPart -= value / 10000+1;
-                    ThousandPart = (value / 10000+1) * 10000 - value;
+                    MillionPart -= (value + 9999) / 10000;
+                    ThousandPart = (value + 9999) / 10000 * 10000 - value;
                 }
                 else
                     _thousandPart = value;
@@ -96,7 +96,10 @@ partial class BlackMarket
                     BillionPart = 0;
             }
             else
+            {
                 MillionPart = 0;
+                BillionPart = 0;
+            }
         }
 
         public MDec()

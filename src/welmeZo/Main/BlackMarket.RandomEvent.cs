@@ -63,8 +63,6 @@ partial class BlackMarket
                 {
                     _eventsList = new List<enm_Events>();
                     _eventsList.Add(enm_Events.beatedByCityGuard);
-                    _eventsList.Add(enm_Events.pickupMoney);
-                    _eventsList.Add(enm_Events.carRise);
                     _eventsList.Add(enm_Events.airPollute);
                     _eventsList.Add(enm_Events.beerDown);
                     _eventsList.Add(enm_Events.beerUp);

@@ -83,6 +83,7 @@ partial class BlackMarket
             return ls;
         }
     }
+    private static Random _random = new Random();
     /// <summary>
     /// 给定一种物品,返回它的价格,然后将它作为字串
     /// </summary>
@@ -91,7 +92,7 @@ partial class BlackMarket
         int iMin = 0;
         int iMax = 0;
         string strResult = "";
-        Random rnd = new Random();
+        Random rnd = _random;
         rnd = new Random(rnd.Next());
         if (pro == enm_Products.Vcd)
         {

@@ -63,12 +63,12 @@ partial class BlackMarket
         else
         {
             bool bIsTrue = true;
-            System.IO.File.Copy(HeroList_FileName, "hl.bak", true);
+            System.IO.File.Copy(HeroList_FileName, HeroList_FileName + ".bak", true);
             sSql = "delete from hl";
             if (!DataAccess.Database.Access.ExecSql(hlConnStr, sSql, out strErr))
             {
                 bIsTrue = false;
-                System.IO.File.Copy("hl.bak", HeroList_FileName, true);
+                System.IO.File.Copy(HeroList_FileName + ".bak", HeroList_FileName, true);
                 MessageBox.Show("操作数据库过程中发生错误,程序已经尝试用备份的数据文件恢复,如果数据文件仍有问题,请到本程序的目录下将hl 删除,并将hl.bak 命名为hl,对此造成的不便,我表示歉意.", "error:", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -82,7 +82,7 @@ partial class BlackMarket
                 if (!DataAccess.Database.Access.ExecSql(hlConnStr, sSql, out strErr))
                 {
                     bIsTrue = false;
-                    System.IO.File.Copy("hl.bak", HeroList_FileName, true);
+                    System.IO.File.Copy(HeroList_FileName + ".bak", HeroList_FileName, true);
                     MessageBox.Show("操作数据库过程中发生错误,程序已经尝试用备份的数据文件恢复,如果数据文件仍有问题,请到本程序的目录下将hl 删除,并将hl.bak 命名为hl,对此造成的不便,我表示歉意.", "error:", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
