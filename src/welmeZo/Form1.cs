@@ -134,7 +134,7 @@ namespace welmeZo
             bool found = false;
             for (int i = 0; i < dgvMarket.Rows.Count; i++)
             {
-                if (!(dgvMarket.Rows[i].Cells[0].Value.ToString().Trim() != proName))
+                if (dgvMarket.Rows[i].Cells[0].Value.ToString().Trim() == proName)
                 {
                     found = true;
                     sellPrice = Convert.ToInt32(dgvMarket.Rows[i].Cells[1].Value);
@@ -496,9 +496,7 @@ namespace welmeZo
                 for (Int32 i = 0; i < evtList.Count; i++)
                 {
                     BlackMarket.RandomEvent evt = new BlackMarket.RandomEvent(evtList[i]);
-                    Boolean flag = false;
-                    flag = BlackMarket.isProduct_InList(evt.BindProduct, list);
-                    if (!flag)
+                    if (!BlackMarket.isProduct_InList(evt.BindProduct, list))
                         continue;
                     if (FireEvent(evtList[i]) == 1)
                         return 1;
@@ -530,14 +528,12 @@ namespace welmeZo
             if (index == 1)
                 banker = true;
 
-            index = -1;
             rd = new Random(rd.Next());
             index = rd.Next(0, 6);
 
             if (index == 1)
                 _out = true;
 
-            index = -1;
             rd = new Random(rd.Next());
             index = rd.Next(0, 6);
 
@@ -623,8 +619,6 @@ namespace welmeZo
                 }
             }
 
-            if (CheckHealthy() == 1)
-                return 1;
             if (CheckHealthy() == 1)
                 return 1;
             if (CheckRepute() == 1)
@@ -1285,9 +1279,8 @@ namespace welmeZo
 
                         mdec.Plus(temp);
 
-                        BlackMarket.MDec dGetRetTemp = new BlackMarket.MDec();
                         Int32 iCout = Convert.ToInt32(dgvRoom.Rows[i].Cells[2].Value) + cnt;
-                        dGetRetTemp = mdec / iCout;
+                        BlackMarket.MDec dGetRetTemp = mdec / iCout;
 
                         dgvRoom.Rows[i].Cells[1].Value = dGetRetTemp.ToString();
                         dgvRoom.Rows[i].Cells[2].Value = iCout;
@@ -1410,7 +1403,7 @@ namespace welmeZo
             txtLoan.Text = "5000";
             RoomLen_Change(100);
             BuyLen_Change(0);
-            money.Create((Int32)2000);
+            money.Create(2000);
             BlackMarket.Transfer.MoosdauTimeBack = 0;
             Place_Changed(btn11, new EventArgs());
         }
@@ -1671,7 +1664,7 @@ namespace welmeZo
                                       "]] 的神奇,因为任何形容词对你这样的人物来说都是多余的,你的大名在这个星球上无人不知,无人不晓,所有人都只能怀着敬畏的心情仰视你,因为你已经用的实力证明你是这个星球上当世最伟大的天才,也许只有牛顿,爱因斯坦才能跟你相提并论,你被后世奉为商业之神,研究你的书籍多达几千种.";
             ShowInfoG(retInfo);
             BlackMarket.Transfer.tempStr = retInfo;
-            if (BlackMarket.CheckHeroList(txtUserName.Text, money) == true)
+            if (BlackMarket.CheckHeroList(txtUserName.Text, money))
             {
                 ShowInfo("郑州市长: 富豪,我有个聪明伶俐的女儿,我想把她嫁给你行吗...");
             }

@@ -91,9 +91,7 @@ partial class BlackMarket
     {
         int iMin = 0;
         int iMax = 0;
-        string strResult = "";
-        Random rnd = _random;
-        rnd = new Random(rnd.Next());
+        Random rnd = new Random(_random.Next());
         if (pro == enm_Products.Vcd)
         {
             iMin = 1;
@@ -174,9 +172,7 @@ partial class BlackMarket
             iMin = 1;
             iMax = 100;
         }
-        strResult = rnd.Next(iMin, iMax).ToString();
-        rnd = null;
-        return strResult;
+        return rnd.Next(iMin, iMax).ToString();
     }
 
     public static bool isProduct_InList(enm_Products pro,IList<string> ls)

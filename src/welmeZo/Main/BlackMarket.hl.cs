@@ -10,7 +10,7 @@ partial class BlackMarket
     }
     public static string hlConnStr
     {
-        get { return "provider=microsoft.jet.oledb.4.0;data source='" + Path.Combine(Application.StartupPath, "hl") + "'"; }
+        get { return "provider=microsoft.jet.oledb.4.0;data source='" + HeroList_FileName + "'"; }
     }
     public static bool CheckHeroList(string userName,MDec money)
     {
