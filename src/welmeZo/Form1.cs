@@ -508,7 +508,7 @@ namespace welmeZo
 
         protected Int32 InitSpecialEvent()
         {
-            Int32 cash, hel, rep;
+            Int32 healthy, hel, rep;
             BlackMarket.MDec loan = new BlackMarket.MDec(txtLoan.Text);
             hel = Convert.ToInt32(txtHealthy.Text);
             rep = Convert.ToInt32(txtRepute.Text);
@@ -546,29 +546,29 @@ namespace welmeZo
                 {
                     ShowInfo("由于你欠钱过多,债主找了一百多人打了你一顿, 你被送进医院五十天, 健康减少了90.");
                     day += 50;
-                    cash = hel - 90;
-                    txtHealthy.Text = cash.ToString();
+                    healthy = hel - 90;
+                    txtHealthy.Text = healthy.ToString();
                 }
                 else if (loan > 1000000)
                 {
                     ShowInfo("由于你欠钱太多,债主找了五十多人打了你一顿,你被送进医院二十天,健康减少50");
                     day += 20;
-                    cash = hel - 50;
-                    txtHealthy.Text = cash.ToString();
+                    healthy = hel - 50;
+                    txtHealthy.Text = healthy.ToString();
                 }
                 else if (loan > 500000)
                 {
                     ShowInfo("由于你欠钱太多,债主找了三十多人打了你一顿,你被送进医院五天,健康减少30");
                     day += 5;
-                    cash = hel - 30;
-                    txtHealthy.Text = cash.ToString();
+                    healthy = hel - 30;
+                    txtHealthy.Text = healthy.ToString();
                 }
                 else if (loan > 100000)
                 {
                     ShowInfo("由于你欠钱太多,债主找了二十多人打了你一顿,你被送进医院两天,健康减少20");
                     day += 2;
-                    cash = hel - 20;
-                    txtHealthy.Text = cash.ToString();
+                    healthy = hel - 20;
+                    txtHealthy.Text = healthy.ToString();
                 }
             }
 
@@ -579,24 +579,24 @@ namespace welmeZo
                     ShowInfo("由于你忽视健康,你在回家的路上晕倒了,有人把你送进了医院住院一天, 银行为你垫付了10万元医疗费.");
                     day += 1;
                     txtLoan.Text = (loan + 100000).ToString();
-                    cash = hel + 10;
-                    txtHealthy.Text = cash.ToString();
+                    healthy = hel + 10;
+                    txtHealthy.Text = healthy.ToString();
                 }
                 else if (hel <= 70 && hel > 50)
                 {
                     ShowInfo("由于你忽视健康,你在回家的路上晕倒了,有人把你送进了医院住院五天, 银行为你垫付了100万元医疗费.");
                     day += 5;
                     txtLoan.Text = (loan + 1000000).ToString();
-                    cash = hel + 30;
-                    txtHealthy.Text = cash.ToString();
+                    healthy = hel + 30;
+                    txtHealthy.Text = healthy.ToString();
                 }
                 else if (hel <= 50)
                 {
                     ShowInfo("由于你忽视健康,你在回家的路上晕倒了,有人把你送进了医院住院20天, 银行为你垫付了500万元医疗费.");
                     day += 20;
                     txtLoan.Text = (loan + 5000000).ToString();
-                    cash = hel + 50;
-                    txtHealthy.Text = cash.ToString();
+                    healthy = hel + 50;
+                    txtHealthy.Text = healthy.ToString();
                 }
             }
 
@@ -628,16 +628,16 @@ namespace welmeZo
 
         private Int32 FireEvent(BlackMarket.enm_Events evt)
         {
-            Int32 cash = 100;
+            Int32 stat = 100;
 
             if (evt == BlackMarket.enm_Events.beatedByCityGuard)
             {
                 if (txtRepute.Text.Trim() != "100")
                 {
                     ShowInfo("你被城管追打,打掉一颗门牙,健康值减少了5.");
-                    cash = Convert.ToInt32(txtHealthy.Text);
-                    cash = cash - 5;
-                    txtHealthy.Text = cash.ToString();
+                    stat = Convert.ToInt32(txtHealthy.Text);
+                    stat = stat - 5;
+                    txtHealthy.Text = stat.ToString();
                 }
                 else
                 {
@@ -647,9 +647,9 @@ namespace welmeZo
             else if (evt == BlackMarket.enm_Events.airPollute)
             {
                 ShowInfo("郑州空气污染严重,你的健康下降了5");
-                cash = Convert.ToInt32(txtHealthy.Text);
-                cash = cash - 5;
-                txtHealthy.Text = cash.ToString();
+                stat = Convert.ToInt32(txtHealthy.Text);
+                stat = stat - 5;
+                txtHealthy.Text = stat.ToString();
             }
             else if (evt == BlackMarket.enm_Events.largessProduct)
             {
@@ -672,8 +672,8 @@ namespace welmeZo
             }
             else if (evt == BlackMarket.enm_Events.loanInc)
             {
-                cash = Convert.ToInt32(txtHealthy.Text);
-                if (cash < 90)
+                stat = Convert.ToInt32(txtHealthy.Text);
+                if (stat < 90)
                 {
                     ShowInfo("你被人发现晕倒在路边,你的债主把你送到了医院,并替你垫付了10万元的医疗费.");
                     BlackMarket.MDec loan = new BlackMarket.MDec(txtLoan.Text);
@@ -704,9 +704,9 @@ namespace welmeZo
                     BlackMarket.MDec inc = new BlackMarket.MDec(txtLoan.Text);
                     inc.Plus(20000);
                     txtLoan.Text = inc.ToString();
-                    cash = Convert.ToInt32(txtHealthy.Text);
-                    cash -= 10;
-                    txtHealthy.Text = cash.ToString();
+                    stat = Convert.ToInt32(txtHealthy.Text);
+                    stat -= 10;
+                    txtHealthy.Text = stat.ToString();
                 }
                 else
                 {
@@ -716,9 +716,9 @@ namespace welmeZo
             else if (evt == BlackMarket.enm_Events.rumored)
             {
                 ShowInfo("有谣言说你就是倒卖地沟油的幕后黑手! 你的名声下降了5.");
-                cash = Convert.ToInt32(txtRepute.Text);
-                cash -= 5;
-                txtRepute.Text = cash.ToString();
+                stat = Convert.ToInt32(txtRepute.Text);
+                stat -= 5;
+                txtRepute.Text = stat.ToString();
             }
             else if (evt == BlackMarket.enm_Events.robed)
             {
@@ -736,11 +736,11 @@ namespace welmeZo
             else if (evt == BlackMarket.enm_Events.helpCarline)
             {
                 ShowInfo("你走到二七纪念塔的时候帮助一位老太婆马路,人们都称赞你的善行.你的名声上升了5.");
-                cash = Convert.ToInt32(txtRepute.Text);
-                cash += 10;
-                if (cash > 100)
-                    cash = 100;
-                txtRepute.Text = cash.ToString();
+                stat = Convert.ToInt32(txtRepute.Text);
+                stat += 10;
+                if (stat > 100)
+                    stat = 100;
+                txtRepute.Text = stat.ToString();
             }
             else if (evt == BlackMarket.enm_Events.false_Charge)
             {
@@ -1206,9 +1206,9 @@ namespace welmeZo
 
         private Int32 CheckHealthy()
         {
-            Int32 cash = Convert.ToInt32(txtHealthy.Text);
+            Int32 healthy = Convert.ToInt32(txtHealthy.Text);
 
-            if (cash <= 0)
+            if (healthy <= 0)
             {
                 GameOver();
                 return 1;
@@ -1218,9 +1218,9 @@ namespace welmeZo
 
         private Int32 CheckRepute()
         {
-            Int32 cash = Convert.ToInt32(txtRepute.Text);
+            Int32 repute = Convert.ToInt32(txtRepute.Text);
 
-            if (cash <= 0)
+            if (repute <= 0)
             {
                 GameOver();
                 return 1;
@@ -1279,11 +1279,11 @@ namespace welmeZo
 
                         mdec.Plus(temp);
 
-                        Int32 iCout = Convert.ToInt32(dgvRoom.Rows[i].Cells[2].Value) + cnt;
-                        BlackMarket.MDec dGetRetTemp = mdec / iCout;
+                        Int32 iCount = Convert.ToInt32(dgvRoom.Rows[i].Cells[2].Value) + cnt;
+                        BlackMarket.MDec avgPrice = mdec / iCount;
 
-                        dgvRoom.Rows[i].Cells[1].Value = dGetRetTemp.ToString();
-                        dgvRoom.Rows[i].Cells[2].Value = iCout;
+                        dgvRoom.Rows[i].Cells[1].Value = avgPrice.ToString();
+                        dgvRoom.Rows[i].Cells[2].Value = iCount;
 
                         return;
                     }
@@ -1832,30 +1832,30 @@ namespace welmeZo
                     return;
                 }
 
-                BlackMarket.MDec money_ = new BlackMarket.MDec();
+                BlackMarket.MDec cost = new BlackMarket.MDec();
 
                 for (Int32 i = 1; i <= tmp; i++)
                 {
-                    Int32 v2 = BlackMarket.Transfer.MoosdauTimeBack + i;
-                    BlackMarket.MDec temp = new BlackMarket.MDec(v2 / 50 + 1);
+                    Int32 backDay = BlackMarket.Transfer.MoosdauTimeBack + i;
+                    BlackMarket.MDec temp = new BlackMarket.MDec(backDay / 50 + 1);
 
                     temp.Multi(500000);
 
-                    money_.Plus(temp);
+                    cost.Plus(temp);
                 }
 
-                if (money.Compare(money_) == BlackMarket.MDec.enmMDecCompareResult.Less)
+                if (money.Compare(cost) == BlackMarket.MDec.enmMDecCompareResult.Less)
                 {
-                    ShowInfo("想倒回这么多天, 需要" + money_.ToString() + "钱, 你攒够钱再来找我吧.");
+                    ShowInfo("想倒回这么多天, 需要" + cost.ToString() + "钱, 你攒够钱再来找我吧.");
                     return;
                 }
-                if (MessageBox.Show("时间倒流这么多天, 一共需要 " + money_.ToString() + " 钱, 你确定吗? ",
+                if (MessageBox.Show("时间倒流这么多天, 一共需要 " + cost.ToString() + " 钱, 你确定吗? ",
                       "确认金额", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                     return;
 
                 ShowInfo("俗话说得好, 有钱能使磨推鬼, 既然你有钱, 那就好办事, 俺呢咪嘛哞轰! 时间倒流~~");
                 day -= tmp;
-                money.Subtract(money_);
+                money.Subtract(cost);
                 txtCash.Text = money.ToString();
 
                 BlackMarket.Transfer.MoosdauTimeBack += tmp;

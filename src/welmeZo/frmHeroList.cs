@@ -41,7 +41,7 @@ namespace welmeZo
                 "],[" + BlackMarket.DB.Hl.Name +
                 "],[" + BlackMarket.DB.Hl.Cash +
                 "],[" + BlackMarket.DB.Hl.Judge +
-                "] FROM " + BlackMarket.DB.Hl.TabelName +
+                "] FROM " + BlackMarket.DB.Hl.TableName +
                 " ORDER BY [" + BlackMarket.DB.Hl.Place + "]";
             DataTable dt;
             string sErr;

@@ -87,7 +87,7 @@ partial class BlackMarket
 
         public class Hl
         {
-            public static string TabelName
+            public static string TableName
             {
                 get { return "hl"; }
             }

@@ -9,13 +9,13 @@ partial class BlackMarket
         protected Label lblInfo = new Label();
         protected NumericUpDown nm1=new NumericUpDown();
         protected Button btnOK = new Button();
-        protected Button btnCacel = new Button();
+        protected Button btnCancel = new Button();
         public QuestionPage(string name, string message, int min, int max)
         {
             this.Controls.Add(lblInfo);
             this.Controls.Add(nm1);
             this.Controls.Add(btnOK);
-            this.Controls.Add(btnCacel);
+            this.Controls.Add(btnCancel);
 
             lblInfo.Location = new Point(15, 15);
             lblInfo.AutoSize=true;
@@ -34,10 +34,10 @@ partial class BlackMarket
             btnOK.Text = "确定";
             btnOK.Click += new EventHandler(btnOK_Click);
 
-            btnCacel.Size = new Size(75, 25);
-            btnCacel.Location = new Point(285, 140);
-            btnCacel.Text = "取消";
-            btnCacel.Click += new EventHandler(btnCacel_Click);
+            btnCancel.Size = new Size(75, 25);
+            btnCancel.Location = new Point(285, 140);
+            btnCancel.Text = "取消";
+            btnCancel.Click += new EventHandler(btnCancel_Click);
 
             this.Text = name;
             this.Size = new Size(450, 230);
@@ -49,7 +49,7 @@ partial class BlackMarket
                 nm1.Visible = false;
         }
 
-        private void btnCacel_Click(object sender,EventArgs e)
+        private void btnCancel_Click(object sender,EventArgs e)
         {
             this.Close();
         }
